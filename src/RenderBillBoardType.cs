@@ -1,0 +1,9 @@
+/// <summary>
+/// Normal is 0 and the default value.
+/// </summary>
+public enum RenderBillBoardType
+{
+	Normal,
+	Horizontal,
+	Vertical
+}

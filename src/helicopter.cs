@@ -1,0 +1,74 @@
+using UnityEngine;
+using System.Collections;
+
+public class helicopter : MonoBehaviour {
+
+
+	public GameObject Player;
+	public GameObject joy1;
+	public GameObject joy2;
+	public GameObject cube;
+	public GameObject blast;
+	bool inVehicle;
+	public GameObject Enter;
+	public GameObject Exit;
+	public GameObject mainCamera2;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	/// <summary>
+	/// A building or traffic hit spawns the blast at cube and shows the failure dialog 3 seconds
+	/// later. Nothing blocks repeats, so every such collision starts another lvlfail.
+	/// </summary>
+	void OnCollisionEnter(Collision other)
+	{
+		if (other.gameObject.tag == "building") 
+		{
+			joy1.SetActive (false);
+			joy2.SetActive (false);
+			GameObject blas=Instantiate (blast, cube.transform.position, cube.transform.rotation) as GameObject;
+			StartCoroutine ("lvlfail");
+
+		}
+		if (other.gameObject.tag == "traffic") 
+		{
+			other.gameObject.GetComponent<CharterScript> ().enabled = false;
+			GameObject blas=Instantiate (blast, cube.transform.position, cube.transform.rotation) as GameObject;
+			StartCoroutine ("lvlfail");
+
+		}
+	}
+	void OnTriggerStay(Collider other)
+	{
+		// The Enter button stays visible while the player is inside this trigger. OnTriggerExit
+		// hides it.
+		if (other.gameObject.tag == "Player"&& !inVehicle) {
+			Enter .SetActive(true);
+
+		}
+	}
+	void OnTriggerExit(Collider other)
+	{
+		if (other.gameObject.tag == "Player") {
+			Enter .SetActive(false);
+
+		}
+	}
+
+
+
+	IEnumerator lvlfail()
+	{
+		yield return new WaitForSeconds (3f);
+		Debug.Log ("reason");
+		// The MainCamera-tagged object is looked up at call time.
+		GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Failed();
+	}
+}
