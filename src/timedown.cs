@@ -64,6 +64,18 @@ public class timedown : MonoBehaviour
             timeLeft--;
         }
     }
+    /// <summary>
+    /// Shows MainCameraa's times-up dialog 2 seconds after time runs out, then freezes time.
+    /// </summary>
+    IEnumerator lvlfail()
+    {
+        yield return new WaitForSeconds(2f);
+
+        Debug.Log("reason");
+        MainCameraa.GetComponent<GameDialogs>().Dia_TimesUp();
+        Time.timeScale = 0f;
+
+    }
     IEnumerator timeup()
     {
         yield return new WaitForSeconds(1);

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Makes the enemy fire on its own: whenever bulletnew is clear it raises
+/// EnemyFireController11.isBulletFired, and EnemyFireController11.ChkFalse clears it again 2.8 s
+/// after the shot.
+/// </summary>
+public class EnemyAttack11 : MonoBehaviour
+{
+	/// <summary>
+	/// The missiles' target.
+	/// </summary>
+	public GameObject hero;
+
+	public static bool bulletnew;
+
+	private void Start()
+	{
+		// Static, so it is reset for a reloaded scene.
+		bulletnew = false;
+	}
+
+	private void Update()
+	{
+		if (!bulletnew)
+		{
+			bulletnew = true;
+			EnemyFireController11.isBulletFired = true;
+		}
+	}
+}

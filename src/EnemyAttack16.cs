@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Makes the enemy fire on its own: whenever bulletnew is clear it raises
+/// EnemyFireController16.isBulletFired, and EnemyFireController16.ChkFalse clears it again 2.8 s
+/// after the shot.
+/// </summary>
+public class EnemyAttack16 : MonoBehaviour
+{
+	/// <summary>
+	/// The missiles' target.
+	/// </summary>
+	public GameObject hero;
+
+	public static bool bulletnew;
+
+	private void Start()
+	{
+		// Static, so it is reset for a reloaded scene.
+		bulletnew = false;
+	}
+
+	private void Update()
+	{
+		if (!bulletnew)
+		{
+			bulletnew = true;
+			EnemyFireController16.isBulletFired = true;
+		}
+	}
+}
