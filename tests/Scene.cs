@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -35,6 +36,39 @@ public abstract class Scene
 		return child;
 	}
 
+	protected static GameObject Hidden(string name = "hidden", params Type[] components)
+	{
+		GameObject obj = Obj(name, components);
+		obj.SetActive(false);
+		return obj;
+	}
+
+	protected static void Hide(params GameObject[] objects)
+	{
+		foreach (GameObject obj in objects)
+		{
+			obj.SetActive(false);
+		}
+	}
+
+	/// <summary>
+	/// An object kept out of the scene, as a prefab is: under an inactive holder. Its copies are
+	/// tagged with its name.
+	/// </summary>
+	protected static GameObject Prefab(string name)
+	{
+		GameObject prefab = Child(Hidden("prefabs"), name);
+		prefab.tag = name;
+		return prefab;
+	}
+
+	protected static Collider Hit(string name, string tag = "Untagged")
+	{
+		Collider collider = Obj(name, typeof(Collider)).GetComponent<Collider>();
+		collider.tag = tag;
+		return collider;
+	}
+
 	/// <summary>
 	/// Runs the frames of that much game time.
 	/// </summary>
@@ -44,6 +78,39 @@ public abstract class Scene
 		{
 			Engine.Frame(0.02f);
 		}
+	}
+
+	/// <summary>
+	/// Gives each unset public GameObject field of the script an object named after the field.
+	/// </summary>
+	protected static T Wire<T>(T script) where T : Component
+	{
+		foreach (FieldInfo field in script.GetType().GetFields())
+		{
+			if (field.FieldType == typeof(GameObject) && field.GetValue(script) == null)
+			{
+				field.SetValue(script, Obj(field.Name));
+			}
+		}
+		return script;
+	}
+
+	protected static Type Project(string name)
+	{
+		return typeof(GameDialogs).Assembly.GetType(name);
+	}
+
+	protected static dynamic Part(GameObject obj, Type type)
+	{
+		return typeof(GameObject).GetMethod("GetComponent").MakeGenericMethod(type).Invoke(obj, null);
+	}
+
+	/// <summary>
+	/// The project's script of that name, on a new object with the other components.
+	/// </summary>
+	protected static dynamic Script(string name, params Type[] components)
+	{
+		return Part(Obj(name, components.Append(Project(name)).ToArray()), Project(name));
 	}
 
 	/// <summary>
@@ -59,11 +126,30 @@ public abstract class Scene
 		return dialogs;
 	}
 
-	protected static GameObject Hidden(string name = "hidden", params Type[] components)
+	/// <summary>
+	/// Whether the Animator or Animation was last asked to play that.
+	/// </summary>
+	protected static bool Plays(GameObject obj, string name)
 	{
-		GameObject obj = Obj(name, components);
-		obj.SetActive(false);
-		return obj;
+		return obj.GetComponent<Animator>()?.GetCurrentAnimatorStateInfo(0).IsName(name) ?? obj.GetComponent<Animation>().IsPlaying(name);
+	}
+
+	/// <summary>
+	/// A control panel of that many child images.
+	/// </summary>
+	protected static GameObject Controls(int count)
+	{
+		GameObject controls = Obj("controls");
+		for (int i = 0; i < count; i++)
+		{
+			Child(controls, "button", typeof(Image));
+		}
+		return controls;
+	}
+
+	protected static bool[] Images(GameObject controls, int count = 6)
+	{
+		return Enumerable.Range(0, count).Select(i => controls.transform.GetChild(i).GetComponent<Image>().enabled).ToArray();
 	}
 
 	/// <summary>
@@ -81,12 +167,18 @@ public abstract class Scene
 		return map;
 	}
 
-	/// <summary>
-	/// Whether each of the map's four images is on.
-	/// </summary>
 	protected static bool[] MapShown(GameObject map)
 	{
 		Transform frame = map.transform.GetChild(0);
 		return new[] { frame, frame.GetChild(0), frame.GetChild(0).GetChild(1), frame.GetChild(1) }.Select(t => t.GetComponent<Image>().enabled).ToArray();
+	}
+
+	/// <summary>
+	/// Whether the rotation is the one of those Euler angles.
+	/// </summary>
+	protected static void Turned(float x, float y, float z, Quaternion actual)
+	{
+		Quaternion expected = Quaternion.Euler(x, y, z);
+		Assert.True(Math.Abs(expected.x * actual.x + expected.y * actual.y + expected.z * actual.z + expected.w * actual.w) > 0.99999f);
 	}
 }
