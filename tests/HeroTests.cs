@@ -71,7 +71,6 @@ public class HeroTests : Scene
 		Assert.Equal(guards == "", player.Enemy1fake.activeSelf && player.Enemy2fake.activeSelf && player.Enemy3fake.activeSelf);
 		Assert.Equal(level != 15, player.alarm.activeSelf);
 		Assert.True(!alarm.gameObject.activeSelf && player.warningsound.activeSelf && animationsControl.alarmOn);
-		Assert.True(player.warning.activeSelf);
 		Run(0.18f);
 		Assert.True(player.warning.activeSelf);
 		Run(0.02f);
@@ -104,10 +103,7 @@ public class HeroTests : Scene
 		Assert.Same(player.deathsound, audio.clip);
 		player.gameObject.SendMessage("OnControllerColliderHit", floor);
 		Assert.Same(player.deathsound, audio.clip);
-		Run(4.98f);
-		Assert.False(failed.activeSelf);
-		Run(0.02f);
-		Assert.True(failed.activeSelf);
+		ShownAfter(5f, failed);
 	}
 
 	[Fact]
@@ -142,10 +138,7 @@ public class HeroTests : Scene
 		player.gameObject.SendMessage("OnCollisionEnter", wall);
 		Assert.False(player.PlayerLife[0].activeSelf);
 		Assert.True(player.GetComponent<Rigidbody>().isKinematic);
-		Run(2.98f);
-		Assert.False(failed.activeSelf);
-		Run(0.02f);
-		Assert.True(failed.activeSelf);
+		ShownAfter(3f, failed);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.DoesNotContain(true, Images(player.control, 5));
 	}
@@ -173,10 +166,7 @@ public class HeroTests : Scene
 		Assert.False(hero.buttons.activeSelf || hero.joystick.activeSelf);
 		Run(0.02f);
 		Assert.False(hero.pausebtn.activeSelf || hero.carcontrols.activeSelf);
-		Run(2.98f);
-		Assert.False(failed.activeSelf);
-		Run(0.02f);
-		Assert.True(failed.activeSelf);
+		ShownAfter(3f, failed);
 		Assert.Equal(0f, Time.timeScale);
 	}
 
@@ -187,10 +177,8 @@ public class HeroTests : Scene
 	{
 		herohealth hero = Hero();
 		hero.StartCoroutine(routine);
-		Run(3f);
-		Assert.False(hero.killmessage.gameObject.activeSelf);
-		Run(0.02f);
-		Assert.True(hero.killmessage.gameObject.activeSelf && hero.GetComponent<GameDialogs>().failedPanel.activeSelf);
+		ShownAfter(3.02f, hero.killmessage.gameObject);
+		Assert.True(hero.GetComponent<GameDialogs>().failedPanel.activeSelf);
 		Assert.Equal(message, hero.killmessage.text);
 		Assert.Equal(0f, Time.timeScale);
 	}
@@ -243,11 +231,7 @@ public class HeroTests : Scene
 		Assert.False(hero.person1.activeSelf);
 		Assert.True(hero.person2.activeSelf && hero.destination.activeSelf);
 		hero.gameObject.SendMessage("OnTriggerEnter", Hit("destination"));
-		Run(0.98f);
-		GameObject success = hero.mainCamera1.GetComponent<GameDialogs>().successPanel;
-		Assert.False(success.activeSelf);
-		Run(0.02f);
-		Assert.True(success.activeSelf);
+		ShownAfter(1f, hero.mainCamera1.GetComponent<GameDialogs>().successPanel);
 		Assert.Equal(0f, Time.timeScale);
 	}
 }

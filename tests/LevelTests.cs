@@ -46,20 +46,14 @@ public class LevelTests : Scene
 		Assert.True(Plays(level.player, "Gun Pick") && level.cam.activeSelf);
 		Assert.False(level.cam2.activeSelf || level.btns.activeSelf || level.joysticks.activeSelf || level.hbar.activeSelf);
 		Assert.DoesNotContain(true, MapShown(level.map));
-		Run(1.28f);
+		ShownAfter(1.3f, level.inj);
 		Assert.False(level.arow);
-		Assert.False(level.inj.activeSelf);
-		Run(0.02f);
-		Assert.True(level.inj.activeSelf);
 		Run(2f);
 		Assert.True(Plays(level.player, "Gun Walk"));
 		Run(2f);
 		Assert.False(level.inj.activeSelf);
 		Assert.True(Plays(level.player, "Gun Idle"));
-		Run(2.98f);
-		Assert.False(dialogs.successPanel.activeSelf);
-		Run(0.02f);
-		Assert.True(dialogs.successPanel.activeSelf);
+		ShownAfter(3f, dialogs.successPanel);
 		Assert.Equal(0f, Time.timeScale);
 	}
 

@@ -81,6 +81,17 @@ public abstract class Scene
 	}
 
 	/// <summary>
+	/// Runs the frames of that much game time and asserts that the object comes on in the last.
+	/// </summary>
+	protected static void ShownAfter(float seconds, GameObject obj)
+	{
+		Run(seconds - 0.02f);
+		Assert.False(obj.activeSelf);
+		Run(0.02f);
+		Assert.True(obj.activeSelf);
+	}
+
+	/// <summary>
 	/// Gives each unset public GameObject field of the script an object named after the field.
 	/// </summary>
 	protected static T Wire<T>(T script) where T : Component
