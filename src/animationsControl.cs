@@ -223,8 +223,6 @@ public class animationsControl : MonoBehaviour
 		{
 			buttons.SetActive(value: false);
 			B_death = true;
-			GetComponent<AudioSource>().clip = fall;
-			GetComponent<AudioSource>().PlayOneShot(fall);
 			StartCoroutine("death");
 		}
 	}

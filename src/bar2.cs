@@ -18,13 +18,13 @@ public class bar2 : MonoBehaviour
 		gamepaused = false;
 		barstop = false;
 		// Full-bar scale. At 0.0003 per frame the x value reaches zero after about 2440 frames,
-		// roughly 40 s at 60 fps, and then goes negative.
+		// roughly 40 s at 60 fps, and then stays there.
 		base.transform.localScale = new Vector3(0.73191f, 1f, 0.005145343f);
 	}
 
 	private void Update()
 	{
-		if (playerHealth)
+		if (playerHealth && base.transform.localScale.x >= 0.0003f)
 		{
 			base.transform.localScale += new Vector3(-0.0003f, 0f, 0f);
 		}

@@ -56,7 +56,8 @@ public class health : MonoBehaviour
 	{
 		if(other.gameObject.tag!="Ground")
 		{
-			// Each exit starts its own 10-second timer, so several can run at once.
+			// Each exit restarts the 10-second timer, so an earlier exit cannot clear a later hit's guard.
+			StopCoroutine("col");
 			StartCoroutine("col");
 		}
 	}

@@ -10,6 +10,7 @@ public class helicopter : MonoBehaviour {
 	public GameObject cube;
 	public GameObject blast;
 	bool inVehicle;
+	bool crashed;
 	public GameObject Enter;
 	public GameObject Exit;
 	public GameObject mainCamera2;
@@ -25,20 +26,22 @@ public class helicopter : MonoBehaviour {
 
 	/// <summary>
 	/// A building or traffic hit spawns the blast at cube and shows the failure dialog 3 seconds
-	/// later. Nothing blocks repeats, so every such collision starts another lvlfail.
+	/// later. crashed keeps later collisions from starting another blast and lvlfail.
 	/// </summary>
 	void OnCollisionEnter(Collision other)
 	{
-		if (other.gameObject.tag == "building") 
+		if (other.gameObject.tag == "building" && !crashed) 
 		{
+			crashed = true;
 			joy1.SetActive (false);
 			joy2.SetActive (false);
 			GameObject blas=Instantiate (blast, cube.transform.position, cube.transform.rotation) as GameObject;
 			StartCoroutine ("lvlfail");
 
 		}
-		if (other.gameObject.tag == "traffic") 
+		if (other.gameObject.tag == "traffic" && !crashed) 
 		{
+			crashed = true;
 			other.gameObject.GetComponent<CharterScript> ().enabled = false;
 			GameObject blas=Instantiate (blast, cube.transform.position, cube.transform.rotation) as GameObject;
 			StartCoroutine ("lvlfail");

@@ -33,7 +33,7 @@ public class herohealth : MonoBehaviour {
 
 	/// <summary>
 	/// The value is static so other scripts can read it. Start resets it because statics survive
-	/// scene reloads.
+	/// scene reloads. Once set, it keeps Update from starting the failure again.
 	/// </summary>
 	public static bool lifeEnd = false;
 
@@ -51,7 +51,7 @@ public class herohealth : MonoBehaviour {
 		if (lifecount >= 0f) {
 			healthbar.GetComponent<UnityEngine.UI.Image> ().fillAmount = lifecount;
 		} 
-		else 
+		else if (!lifeEnd)
 		{
 			lifeEnd = true;
 			buttons.SetActive (false);

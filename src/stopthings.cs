@@ -31,14 +31,18 @@ public GameObject bus;
 
 	void OnControllerColliderHit (ControllerColliderHit hit)
 	{
+		// Unity calls this on every Move that touches the collider, so a hit pays once: nothing pays
+		// while its cash text shows.
+		if(cashincrement.gameObject.activeSelf)
+		{
+			return;
+		}
 
 		// Names are matched exactly. A collider with any other name pays nothing.
 		if(hit.collider.name == ("Yellow"))
 		{
             cashincrement.gameObject.SetActive(true);
-            // A missing myCash key reads as 0, so the first payout stores 10. Unity calls this on
-            // every Move that touches the collider, so contact lasting several frames pays each
-            // time.
+            // A missing myCash key reads as 0, so the first payout stores 10.
             PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 10);
             StartCoroutine ("YellowAgain");
 

@@ -16,6 +16,7 @@ public class timedown : MonoBehaviour
     public GameObject btns;
     public GameObject Phealth;
     public int timeLeft = 60;
+    bool timeOver;
 
     // Use this for initialization
     void Start()
@@ -26,9 +27,10 @@ public class timedown : MonoBehaviour
     void Update()
     {
         countdownText.text = (" " + timeLeft);
-        // Once reached, this stays true, so the block runs on every later frame.
-        if (timeLeft <= 0)
+        // timeLeft stays at zero once reached, so timeOver lets the block run only once.
+        if (timeLeft <= 0 && !timeOver)
         {
+            timeOver = true;
             StartCoroutine(timeup());
             StopCoroutine("LoseTime");
 

@@ -15,6 +15,7 @@ public class timedown1 : MonoBehaviour
     public GameObject Phealth;
     public GameObject map;
     public int timeLeft = 60;
+    bool timeOver;
    
 	public GameObject text;
 	
@@ -28,8 +29,10 @@ public class timedown1 : MonoBehaviour
     void Update()
     {
         countdownText.text = (" " + timeLeft);
-        if (timeLeft <= 0)
+        // timeLeft stays at zero once reached, so timeOver lets the block run only once.
+        if (timeLeft <= 0 && !timeOver)
         {
+            timeOver = true;
             StartCoroutine(timeup());
             // Stops the one-per-second decrement so timeLeft stays at zero.
             StopCoroutine("LoseTime");

@@ -24,6 +24,7 @@ public class timedown2 : MonoBehaviour
 	public GameObject girl;
 	public GameObject gun;
     public int timeLeft = 60;
+    bool timeOver;
    
 
     // Use this for initialization
@@ -34,8 +35,10 @@ public class timedown2 : MonoBehaviour
     void Update()
     {
         countdownText.text = (" " + timeLeft);
-        if (timeLeft <= 0)
+        // timeLeft stays at zero once reached, so timeOver lets the block run only once.
+        if (timeLeft <= 0 && !timeOver)
         {
+            timeOver = true;
             pcam.SetActive(false);
             btn.SetActive(false);
 			joy.SetActive(false);

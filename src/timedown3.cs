@@ -10,6 +10,7 @@ public class timedown3 : MonoBehaviour
     public GameObject Pcube, Bcube;
     public AudioSource asour;
     public int timeLeft = 60;
+    bool timeOver;
 
 
     // Use this for initialization
@@ -57,8 +58,10 @@ public class timedown3 : MonoBehaviour
             asour.volume = (1f);
 
         }
-        if (timeLeft <= 0)
+        // timeLeft stays at zero once reached, so timeOver lets the block run only once.
+        if (timeLeft <= 0 && !timeOver)
         {
+            timeOver = true;
             player.GetComponent<Animator>().Play("idle");
             joy.SetActive(false);
             StopCoroutine("LoseTime");

@@ -168,6 +168,7 @@ public class HeroTests : Scene
 		Assert.False(hero.pausebtn.activeSelf || hero.carcontrols.activeSelf);
 		ShownAfter(3f, failed);
 		Assert.Equal(0f, Time.timeScale);
+		AfterTimeIsBackNothingShows(failed);
 	}
 
 	[Theory]

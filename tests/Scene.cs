@@ -92,6 +92,18 @@ public abstract class Scene
 	}
 
 	/// <summary>
+	/// Sets the time scale back to 1 and hides the dialog: no failure started on a later frame
+	/// and left waiting shows it again.
+	/// </summary>
+	protected static void AfterTimeIsBackNothingShows(GameObject dialog)
+	{
+		Time.timeScale = 1f;
+		Hide(dialog);
+		Run(3.02f);
+		Assert.False(dialog.activeSelf);
+	}
+
+	/// <summary>
 	/// Gives each unset public GameObject field of the script an object named after the field.
 	/// </summary>
 	protected static T Wire<T>(T script) where T : Component

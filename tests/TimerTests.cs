@@ -37,6 +37,7 @@ public class TimerTests : Scene
 		Assert.True(timer.enemy.GetComponent<AudioSource>().enabled);
 		ShownAfter(1f, timesUp);
 		Assert.Equal(0f, Time.timeScale);
+		AfterTimeIsBackNothingShows(timesUp);
 	}
 
 	[Fact]
@@ -64,8 +65,7 @@ public class TimerTests : Scene
 		Assert.True(timer.girl.GetComponent<AudioSource>().enabled && Plays(timer.girl, "death"));
 		ShownAfter(3f, timesUp);
 		Hide(timesUp);
-		Run(3f);
-		Assert.True(timesUp.activeSelf);
+		ShownAfter(3f, timesUp);
 	}
 
 	[Fact]
@@ -89,5 +89,6 @@ public class TimerTests : Scene
 		Assert.False(timer.joy.activeSelf || timer.text.activeSelf);
 		ShownAfter(3f, failed);
 		Assert.Equal(0f, Time.timeScale);
+		AfterTimeIsBackNothingShows(failed);
 	}
 }

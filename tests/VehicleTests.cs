@@ -119,6 +119,8 @@ public class VehicleTests : Scene
 		ShownAfter(3f, failed);
 
 		Hide(failed);
+		heli = Wire(Add<helicopter>("heli"));
+		heli.blast = Prefab("blast");
 		Collider traffic = Walker("traffic");
 		heli.gameObject.SendMessage("OnCollisionEnter", traffic);
 		Assert.False(traffic.GetComponent<CharterScript>().enabled);
@@ -177,9 +179,12 @@ public class VehicleTests : Scene
 		int cash = 0;
 		foreach (string car in new[] { "Yellow", "Hummer", "Red", "Bus", "Racer" })
 		{
-			hero.gameObject.SendMessage("OnControllerColliderHit", Hit(car));
+			Collider vehicle = Hit(car);
+			hero.gameObject.SendMessage("OnControllerColliderHit", vehicle);
+			Run(0.5f);
+			hero.gameObject.SendMessage("OnControllerColliderHit", vehicle);
 			Assert.Equal(cash += 10, PlayerPrefs.GetInt("myCash"));
-			Run(0.98f);
+			Run(0.48f);
 			Assert.True(hero.cashincrement.gameObject.activeSelf);
 			Run(0.02f);
 			Assert.False(hero.cashincrement.gameObject.activeSelf);
