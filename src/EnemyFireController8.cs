@@ -25,7 +25,7 @@ public class EnemyFireController8 : MonoBehaviour
         if(isBulletFired)
         {
             chunks2 = Instantiate (effect2, bulletPos.transform.position, bulletPos.transform.rotation);
-            bullet = (GameObject) Instantiate (Missile,bulletPos.position,bulletPos.rotation);
+            bullet = Instantiate (Missile,bulletPos.position,bulletPos.rotation);
            
             if(bullet)
             {

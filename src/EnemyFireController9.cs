@@ -26,7 +26,7 @@ public class EnemyFireController9 : MonoBehaviour
         if(isBulletFired)
         {
             chunks2 = Instantiate (effect2, bulletPos.transform.position, bulletPos.transform.rotation);
-            bullet = (GameObject) Instantiate (Missile,bulletPos.position,bulletPos.rotation);
+            bullet = Instantiate (Missile,bulletPos.position,bulletPos.rotation);
             if(bullet)
             {
                 // The missile is destroyed 0.25 seconds after it spawns, even if it hasn't reached

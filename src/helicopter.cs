@@ -35,7 +35,7 @@ public class helicopter : MonoBehaviour {
 			crashed = true;
 			joy1.SetActive (false);
 			joy2.SetActive (false);
-			GameObject blas=Instantiate (blast, cube.transform.position, cube.transform.rotation) as GameObject;
+			Instantiate (blast, cube.transform.position, cube.transform.rotation);
 			StartCoroutine ("lvlfail");
 
 		}
@@ -43,7 +43,7 @@ public class helicopter : MonoBehaviour {
 		{
 			crashed = true;
 			other.gameObject.GetComponent<CharterScript> ().enabled = false;
-			GameObject blas=Instantiate (blast, cube.transform.position, cube.transform.rotation) as GameObject;
+			Instantiate (blast, cube.transform.position, cube.transform.rotation);
 			StartCoroutine ("lvlfail");
 
 		}
