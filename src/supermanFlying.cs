@@ -16,12 +16,12 @@ public class supermanFlying : MonoBehaviour
 	public GameObject destination;
 	
 	public static bool fly=false;
-	private static bool herofly;
+	private static bool landed;
 	// Use this for initialization
 	void Start () 
 	{
 		fly = false;
-		herofly=false;
+		landed=false;
 		}
 	
 	// Update is called once per frame
@@ -32,20 +32,20 @@ public class supermanFlying : MonoBehaviour
 			mainCamera2.SendMessageUpwards("f_herofly");
 			print("up");
 			fly=true;
-			herofly=false;
+			landed=false;
 		}
 		else
 		{
 			print ("down");
 			flybtn.SetActive(true);
 			joystick2.SetActive(false);
-			// herofly makes the idle crossfade and the f_herostart message run once per landing
+			// landed makes the idle crossfade and the f_herostart message run once per landing
 			// rather than every frame. Reaching 715 re-arms them.
-			if(herofly==false)
+			if(landed==false)
 			{
 			transform.GetComponent<Animation>().CrossFade("idle");
             mainCamera2.SendMessageUpwards("f_herostart");
-            herofly = true;
+            landed = true;
 			}
 			fly=false;
 		}
