@@ -1,4 +1,4 @@
-// The start: plays Unity's part for one level on the stand-in of stubs/UnityEngine. It builds the
+// Plays Unity's part for one level on the stand-in of stubs/UnityEngine. It builds the
 // scene from the project's scripts, runs the frame loop, delivers the trigger message that Unity's
 // physics would when a missile reaches the hero, and prints what happens.
 using System;

@@ -1,5 +1,5 @@
 // Stands in for the Unity engine (see README.md): the host that runs the scripts frame by frame.
-// It is the stand-in's own, for the start and the tests; Unity has no such class.
+// It is the stand-in's own, for the example and the tests; Unity has no such class.
 using System;
 using System.Collections;
 using System.Collections.Generic;
